@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class ColorSelectionMainScript : MonoBehaviour {
+	
+
+	// Use this for initialization
+	void Start () {
+		// Raises the dialog request so ColorSelectionDialog builds its grid on its next Update.
+		GameManager.Instance.b_IsDialogClicked = true;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Application.platform == RuntimePlatform.Android)
+		{
+			// GetKey is true on every frame the key is held down.
+			if (Input.GetKey (KeyCode.Escape))
+			{
+				Application.LoadLevel(6);
+			}
+		}
+	}
+
+
+	public void addSelectedItem(int pItemNumber) {
+		GameManager.Instance.i_SelectedColor = pItemNumber;
+	}
+	
+}
