@@ -43,11 +43,13 @@ public class SelectionScene : MonoBehaviour
 		{
 				// Plays the animator's default clip.
 				GameObject.Find ("Ss_BtnOneBg").GetComponent<tk2dSpriteAnimator> ().Play ();
+				GameManager.Instance.i_SelectedBall = 1;
 		}
 
 		void SecondSelected ()
 		{
 				GameObject.Find ("Ss_BtnTwoBg").GetComponent<tk2dSpriteAnimator> ().Play ();
+				GameManager.Instance.i_SelectedBall = 2;
 		}
 
 }
