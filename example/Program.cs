@@ -84,9 +84,10 @@ public static class Example {
 		foreach (GameObject o in Engine.objects.Where (o => o.activeInHierarchy)) {
 			Transform t = o.transform;
 			tk2dSpriteAnimator animator = o.GetComponent<tk2dSpriteAnimator> ();
+			string sprite = SpriteName (o);
 			bool playing = (o.audio != null && o.audio.isPlaying) || (animator != null && animator.Playing);
 			Console.WriteLine ("{0} {1:0.###} {2:0.###} {3:0.###} {4:0.###}{5}{6}", o.name, t.position.x, t.position.y, t.localScale.x, t.eulerAngles.z,
-				SpriteName (o) == null ? "" : " \"" + SpriteName (o) + "\"", playing ? " playing" : "");
+				sprite == null ? "" : " \"" + sprite + "\"", playing ? " playing" : "");
 		}
 	}
 
