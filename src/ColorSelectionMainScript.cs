@@ -13,8 +13,8 @@ public class ColorSelectionMainScript : MonoBehaviour {
 	void Update () {
 		if (Application.platform == RuntimePlatform.Android)
 		{
-			// GetKey is true on every frame the key is held down.
-			if (Input.GetKey (KeyCode.Escape))
+			// GetKeyDown is true only on the frame the key goes down, so a held key loads once.
+			if (Input.GetKeyDown (KeyCode.Escape))
 			{
 				Application.LoadLevel(6);
 			}

@@ -213,6 +213,7 @@ namespace UnityEngine {
 		public static bool mouseHeld;
 		public static readonly HashSet<KeyCode> heldKeys = new HashSet<KeyCode> ();
 		internal static bool mouseHeldLastFrame;
+		internal static readonly HashSet<KeyCode> heldKeysLastFrame = new HashSet<KeyCode> ();
 
 		public static bool GetMouseButtonDown (int button) {
 			return button == 0 && mouseHeld && !mouseHeldLastFrame;
@@ -224,6 +225,10 @@ namespace UnityEngine {
 
 		public static bool GetKey (KeyCode key) {
 			return heldKeys.Contains (key);
+		}
+
+		public static bool GetKeyDown (KeyCode key) {
+			return heldKeys.Contains (key) && !heldKeysLastFrame.Contains (key);
 		}
 	}
 
@@ -292,6 +297,8 @@ namespace UnityEngine {
 			destroyQueue.ForEach (Remove);
 			destroyQueue.Clear ();
 			Input.mouseHeldLastFrame = Input.mouseHeld;
+			Input.heldKeysLastFrame.Clear ();
+			Input.heldKeysLastFrame.UnionWith (Input.heldKeys);
 		}
 
 		/// <summary>Runs a coroutine to its next yield; a WaitForSeconds delays the rest.</summary>
