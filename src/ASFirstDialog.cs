@@ -131,7 +131,7 @@ public class ASFirstDialog : MonoBehaviour {
             goItem.transform.parent = gameObject.transform;
             tk2dSprite spriteItem = goItem.AddComponent<tk2dSprite>();
 			ASFirstDlgButton dlgItemButton = (ASFirstDlgButton)goItem.AddComponent("ASFirstDlgButton");
- 			dlgItemButton.nameOfParent = i;
+ 			dlgItemButton.itemNumber = i;
 			dlgItemButton.TouchDown_Click_Event_with_int_params += clickOnItem;
             spriteItem.Collection = collection;
             spriteItem.spriteId = i;

@@ -7,7 +7,7 @@ public class ASFirstDlgButton : MonoBehaviour {
 
 	tk2dSprite sprite;
 
-	public int nameOfParent;
+	public int itemNumber;
 	public Sprite texture1;
 	public Sprite texture2;
 	
@@ -27,7 +27,7 @@ public class ASFirstDlgButton : MonoBehaviour {
 	void Update () {
 		// The mouse y is flipped to match the top-origin Rect built by createRect.
 		Vector2 p = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-		// The plain event fires on press, and the int event carrying nameOfParent fires on
+		// The plain event fires on press, and the int event carrying itemNumber fires on
 		// release.
 		if(Input.GetMouseButtonDown(0)) {
 			if (createRect().Contains(p)) {
@@ -40,7 +40,7 @@ public class ASFirstDlgButton : MonoBehaviour {
 			if (createRect().Contains(p)) {
 				if(TouchDown_Click_Event_with_int_params != null)
 				{
-					TouchDown_Click_Event_with_int_params(nameOfParent);
+					TouchDown_Click_Event_with_int_params(itemNumber);
 				}
 			}
 		}

@@ -135,7 +135,7 @@ public class ColorSelectionDialog : MonoBehaviour
 						tk2dSprite spriteItem = goItem.AddComponent<tk2dSprite> ();
 						
 						ColorSelectionDlgButton dlgItemButton = (ColorSelectionDlgButton)goItem.AddComponent ("ColorSelectionDlgButton");
-						dlgItemButton.nameOfParent = i;
+						dlgItemButton.itemNumber = i;
 						dlgItemButton.TouchDown_Click_Event_with_int_params += clickOnItem;
 						spriteItem.Collection = collection;
 						spriteItem.spriteId = i;

@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Press fires the plain event, and release fires the int event carrying nameOfParent.
+/// Press fires the plain event, and release fires the int event carrying itemNumber.
 /// </summary>
 public class ColorSelectionDlgButton : MonoBehaviour {
 
 	tk2dSprite sprite;
 
-	public int nameOfParent;
+	public int itemNumber;
 	public Sprite texture1;
 	public Sprite texture2;
 	
@@ -40,7 +40,7 @@ public class ColorSelectionDlgButton : MonoBehaviour {
 			if (createRect().Contains(p)) {
 				if(TouchDown_Click_Event_with_int_params != null)
 				{
-					TouchDown_Click_Event_with_int_params(nameOfParent);
+					TouchDown_Click_Event_with_int_params(itemNumber);
 				}
 			}
 		}
