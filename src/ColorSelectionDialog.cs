@@ -127,9 +127,8 @@ public class ColorSelectionDialog : MonoBehaviour
 				
 				ItemList = new ArrayList ();
 				
-				// The fixed count of 15 matches rows*cols = 3*5. Extra items would stay unplaced,
-				// and fewer would leave cells empty.
-				for (int i = 1; i <= 15; i++) {
+				// Swatches are numbered from 1 to rows*cols (15 for 3x5), one a cell.
+				for (int i = 1; i <= rows * cols; i++) {
 						GameObject goItem = new GameObject (gameObjName + i);
 						goItem.transform.parent = gameObject.transform;
 						tk2dSprite spriteItem = goItem.AddComponent<tk2dSprite> ();
